@@ -6,7 +6,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-using MediaInfoNET;
 using System.Web.Script.Serialization;
 using System.Web.UI.WebControls.WebParts;
 using Microsoft.VisualBasic;

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using Scr_Common;
 
 namespace Screener_Remote {
   public sealed class ClipMaint : Form {
