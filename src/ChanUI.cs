@@ -223,6 +223,7 @@ namespace Screener_Remote
                         using (Graphics g = Graphics.FromImage(PreviewBmp))
                         {
                             g.DrawRectangle(WhitePen, rect);
+                            if (ndiChannel != null) ProcDaAud(g, 6, 4, 118);
                         }
                         try
                         {

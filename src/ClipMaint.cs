@@ -126,6 +126,13 @@ namespace Screener_Remote {
     }
 
     void Copy2ClipboardClick(object sender, EventArgs e) {
+      string names = "";
+      foreach (ListViewItem item in CliplistLv.SelectedItems) {
+        names += Misc.ClearExt(item.Text) + "\r\n";
+      }
+      if (names.Length > 0) {
+        Clipboard.SetText(names);
+      }
     }
 
     void CliplistLvDrawItem(object sender, DrawListViewItemEventArgs e) {

@@ -492,14 +492,13 @@ namespace Screener_Remote
                 if (i > 7)
                     return false;
 
-                // Only slots 0 to 7 are accepted. The loop reads ChanUIs[0] to ChanUIs[7] with
-                // ndiChannel set, so eight populated entries are expected.
+                // Only slots 0 to 7 are accepted. A slot with no channel connected has no folder.
                 MyFolder = Misc.gMain.ChanUIs[i].ndiChannel.StoragePath;
                 for (ChanNum = 0; ChanNum < 8; ChanNum++)
                 {
                     {
                         if (i == ChanNum) continue;
-                        SomeFolder = Misc.gMain.ChanUIs[ChanNum].ndiChannel.StoragePath;
+                        SomeFolder = Misc.gMain.ChanUIs[ChanNum].ndiChannel?.StoragePath;
                         {
                             // string.Compare here is case-sensitive, so the same folder written in
                             // different case counts as a different folder.
