@@ -1,0 +1,246 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Screener_Remote;
+using Xunit;
+
+namespace Screener_Remote.Tests
+{
+    /// <summary>
+    /// The jobs, run through MainForm as the program joins it, against the recorder stand-in.
+    /// </summary>
+    [Collection("Program")]
+    public class JobTests
+    {
+        private readonly ProgramFixture P;
+        private readonly MainForm F;
+
+        public JobTests(ProgramFixture p)
+        {
+            P = p;
+            F = p.Form;
+        }
+
+        private ChanUI Chan(int i)
+        {
+            return F.ChanUIs[i];
+        }
+
+        /// <summary>Records a clip on channel 0 for a second and returns its name.</summary>
+        private string RecordClip()
+        {
+            P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Record").PerformClick());
+            Assert.True(P.WaitFor(() => Chan(0).isRecording, 5000));
+            string clip = Misc.ClipNameFromFullPathName(Chan(0).myClipName);
+            System.Threading.Thread.Sleep(1000);
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Stop").PerformClick());
+            Assert.True(P.WaitFor(() => !Chan(0).isRecording, 5000));
+            Assert.True(P.WaitFor(() => P.ClipNames().Contains(clip), 10000));
+            return clip;
+        }
+
+        private void SelectClip(ListView lv, string clip)
+        {
+            P.Ui(() => Misc.HighLightFile(clip, lv));
+        }
+
+        [Fact]
+        public void StartShowsEachChannelWithPictureAndLevel()
+        {
+            Assert.Equal("Cam A", P.Ui(() => Chan(0).ChanName.Text));
+            Assert.Equal("Cam B", P.Ui(() => Chan(1).ChanName.Text));
+            Assert.False(Chan(2).Active);
+            Assert.True(P.WaitFor(() => Chan(0).Preview.Image != null, 5000));
+            Assert.True(P.WaitFor(() => { lock (Chan(1).ndiChannel.Locki16) return Chan(1).ndiChannel.i16.Max() > 1000; }, 5000));
+            Assert.Equal(@"\\TESTREC\D$\CLIPS\", Chan(0).ndiChannel.StoragePath);
+        }
+
+        [Fact]
+        public void RecordPauseAndStopTheCheckedChannel()
+        {
+            P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Record").PerformClick());
+            Assert.True(P.WaitFor(() => Chan(0).isRecording, 5000));
+            Assert.False(Chan(1).isRecording);
+            string path = Chan(0).myClipName;
+            string clip = Misc.ClipNameFromFullPathName(path);
+            Assert.StartsWith(@"\\TESTREC\D$\CLIPS\Cam A_", path);
+            Assert.True(File.Exists(ProgramFixture.ClipFolder + clip));
+            Assert.True(P.WaitFor(() => P.ClipNames().Contains(clip), 10000));
+            Assert.True(Misc.IsFileNameInRecord(path));
+            Assert.True(P.WaitFor(() => P.Ui(() => F.PauseRecording.Enabled), 2000));
+            Assert.True(P.WaitFor(() => P.Ui(() => Chan(0).RecDur.Text) != "00:00:00;00", 3000));
+
+            P.Ui(() => F.PauseRecording.PerformClick());
+            Assert.True(Chan(0).IsPaused);
+            Assert.True(P.WaitFor(() => Misc.IsRecordingPaused(path), 3000));
+            P.Ui(() => F.PauseRecording.PerformClick());
+            Assert.True(P.WaitFor(() => !Misc.IsRecordingPaused(path), 3000));
+
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Stop").PerformClick());
+            Assert.True(P.WaitFor(() => !Chan(0).isRecording, 5000));
+            Assert.False(Misc.IsFileNameInRecord(path));
+            Assert.True(P.WaitFor(() => !P.Ui(() => F.PauseRecording.Enabled), 2000));
+            Assert.DoesNotContain("<Duration>00:00:00;00</Duration>", File.ReadAllText(ProgramFixture.ClipFolder + Misc.ClearExt(clip) + ".xml"));
+        }
+
+        [Fact]
+        public void ARecordingClipRenamedIsRenamedWhenItStops()
+        {
+            P.Ui(() => { Chan(0).Chked = false; Chan(1).Chked = false; });
+            P.Ui(() => ProgramFixture.Field<Button>(Chan(1), "RecStop").PerformClick());
+            Assert.True(P.WaitFor(() => Chan(1).isRecording, 5000));
+            Chan(1).RenameClipName = Chan(1).ndiChannel.StoragePath + "Renamed Take.mp4";
+            P.Ui(() => ProgramFixture.Field<Button>(Chan(1), "RecStop").PerformClick());
+            Assert.True(P.WaitFor(() => !Chan(1).isRecording, 5000));
+            foreach (string ext in new[] { ".mp4", ".jpg", ".xml" })
+                Assert.True(File.Exists(ProgramFixture.ClipFolder + "Renamed Take" + ext), ext);
+        }
+
+        [Fact]
+        public void DoubleClickedClipPlaysInThePlayer()
+        {
+            string clip = RecordClip();
+            string xml = File.ReadAllText(ProgramFixture.ClipFolder + Misc.ClearExt(clip) + ".xml");
+            SelectClip(F.ClipDirPanel.CliplistLv, clip);
+            P.Ui(() => ProgramFixture.Call(F.ClipDirPanel, "CliplistLvDoubleClick", F.ClipDirPanel, EventArgs.Empty));
+            Assert.EndsWith(clip, P.Ui(() => F.ClipPlayer.PlayerTitle.Text));
+            Assert.Equal(Misc.ParseXmlTag("<StartTc>", xml), P.Ui(() => F.ClipPlayer.CurrentTc.Text));
+            Assert.Equal(Misc.ParseXmlTag("<Duration>", xml), P.Ui(() => F.ClipPlayer.ClipDur.Text));
+
+            VLcPlayer.PlayerPlay();
+            Assert.True(P.WaitFor(() => P.Ui(() => F.ClipPlayer.CurrentTc.Text) != Misc.ParseXmlTag("<StartTc>", xml), 3000));
+            Assert.True(P.WaitFor(() => P.Ui(() => F.ClipPlayer.LScrubBar.Text) != "000", 3000));
+            P.Ui(() => F.ClipPlayer.EjectPlayer(true));
+            Assert.Equal("", P.Ui(() => F.ClipPlayer.PlayerTitle.Text));
+            Assert.Equal("00:00:00;00", P.Ui(() => F.ClipPlayer.ClipDur.Text));
+        }
+
+        [Fact]
+        public void AClipStillRecordingIsNotLoaded()
+        {
+            P.Ui(() => F.ClipPlayer.EjectPlayer(true));
+            P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Record").PerformClick());
+            Assert.True(P.WaitFor(() => Chan(0).isRecording, 5000));
+            string clip = Misc.ClipNameFromFullPathName(Chan(0).myClipName);
+            Assert.True(P.WaitFor(() => P.ClipNames().Contains(clip), 10000));
+            SelectClip(F.ClipDirPanel.CliplistLv, clip);
+            P.Ui(() => ProgramFixture.Call(F.ClipDirPanel, "CliplistLvDoubleClick", F.ClipDirPanel, EventArgs.Empty));
+            Assert.Equal("", P.Ui(() => F.ClipPlayer.PlayerTitle.Text));
+            P.Ui(() => ProgramFixture.Field<Button>(F, "Stop").PerformClick());
+            Assert.True(P.WaitFor(() => !Chan(0).isRecording, 5000));
+        }
+
+        private Setup OpenSettings()
+        {
+            P.UiAsync(() => ProgramFixture.Field<Button>(F, "Settings").PerformClick());
+            Setup s = P.OpenForm<Setup>();
+            Assert.NotNull(s);
+            Assert.True(P.WaitFor(() => !ProgramFixture.Field<bool>(s, "Waiting4Setup") && !ProgramFixture.Field<bool>(s, "DontGetSetup"), 10000));
+            return s;
+        }
+
+        /// <summary>Closed and disposed while the main form's fonts are still there.</summary>
+        private void CloseSettings(Setup s)
+        {
+            P.Ui(() =>
+            {
+                s.Close();
+                s.Dispose();
+            });
+        }
+
+        [Fact]
+        public void SettingsFetchEditUpdateRoundTrip()
+        {
+            Setup s = OpenSettings();
+            TextBox field = ProgramFixture.Field<TextBox>(s, "FieldText1");
+            Assert.Equal("Act", P.Ui(() => field.Text));
+            Assert.Equal("Cam A", P.Ui(() => ProgramFixture.Field<TextBox>(s, "ChanName").Text));
+            P.Ui(() => field.Text = "Episode");
+            P.Ui(() => ProgramFixture.Call(s, "UpdateClick", s, EventArgs.Empty));
+            CloseSettings(s);
+
+            s = OpenSettings();
+            field = ProgramFixture.Field<TextBox>(s, "FieldText1");
+            Assert.True(P.WaitFor(() => P.Ui(() => field.Text) == "Episode", 3000));
+            CloseSettings(s);
+        }
+
+        [Fact]
+        public void ADuplicateChannelNameIsRefused()
+        {
+            Setup s = OpenSettings();
+            TextBox name = ProgramFixture.Field<TextBox>(s, "ChanName");
+            P.Ui(() => name.Text = "Cam B");
+            P.UiAsync(() => ProgramFixture.Call(s, "UpdateClick", s, EventArgs.Empty));
+            Assert.Equal("Channels Must Have Unique Names!", P.Answer("OK"));
+            Assert.True(P.WaitFor(() => P.Ui(() => name.Text) == "Cam A", 3000));
+            Assert.False(s.ChanNameChanged);
+            CloseSettings(s);
+        }
+
+        [Fact]
+        public void ColourTagSurvivesARefresh()
+        {
+            string clip = RecordClip();
+            ClipDir cd = F.ClipDirPanel;
+            P.Ui(() =>
+            {
+                cd.GetType().GetField("Item2Clr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(cd, cd.CliplistLv.Items.Cast<ListViewItem>().First(i => i.Text == clip).Index);
+                ProgramFixture.Call(cd, "EditColorBlue", cd, EventArgs.Empty);
+            });
+            P.Ui(() => cd.RefreshClipList.PerformClick());
+            Assert.Equal("3", P.Ui(() => cd.CliplistLv.Items.Cast<ListViewItem>().First(i => i.Text == clip).SubItems[5].Text));
+        }
+
+        [Fact]
+        public void ClipMaintenanceHidesAndDeletesAClip()
+        {
+            string clip = RecordClip();
+            P.UiAsync(() => ProgramFixture.Call(F.ClipDirPanel, "ClipMaintClick", F.ClipDirPanel, EventArgs.Empty));
+            ClipMaint cm = P.OpenForm<ClipMaint>();
+            Assert.NotNull(cm);
+            Assert.True(P.WaitFor(() => P.Ui(() => cm.CliplistLv.Items.Cast<ListViewItem>().Any(i => i.Text == clip)), 10000));
+            SelectClip(cm.CliplistLv, clip);
+            P.Ui(() => ProgramFixture.Call(cm, "ToHideClick", cm, EventArgs.Empty));
+            string hidden = ProgramFixture.ClipFolder + Misc.ClearExt(clip);
+            Assert.True(File.Exists(hidden + ".mp4.hidden") && File.Exists(hidden + ".xml.hidden") && File.Exists(hidden + ".jpg.hidden"));
+            Assert.True(P.WaitFor(() => P.Ui(() => cm.HideListLv.Items.Cast<ListViewItem>().Any(i => i.Text == clip + ".hidden")), 5000));
+
+            SelectClip(cm.HideListLv, clip + ".hidden");
+            P.UiAsync(() => ProgramFixture.Call(cm, "DeleteClipClick", cm, EventArgs.Empty));
+            Assert.Equal("Delete Selected Clip(s)?", P.Answer("Yes"));
+            Assert.True(P.WaitFor(() => !File.Exists(hidden + ".mp4.hidden") && !File.Exists(hidden + ".xml.hidden"), 5000));
+            P.Ui(() => cm.Close());
+        }
+
+        [Fact]
+        public void ClipIsCopiedToADriveAndClosingAndEjectWaitForTheCopy()
+        {
+            string clip = RecordClip();
+            string drive = Path.Combine(Path.GetTempPath(), "usbdrive" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(drive);
+            UsbControl usb = F.ClipDirPanel.UsbControls[0];
+            P.Ui(() => { usb.DriveCombo.Items.Add(drive); usb.DriveCombo.SelectedItem = drive; });
+            P.Ui(() => usb.CopyClip(Chan(0).ndiChannel.StoragePath + clip));
+            Assert.True(P.WaitFor(() => usb.UsbCopyJob == "", 10000));
+            foreach (string ext in new[] { ".mp4", ".jpg", ".xml" })
+                Assert.True(File.Exists(drive + Misc.ClearExt(clip) + ext), ext);
+            Assert.True(F.ClipDirPanel.Ok2EjectUsb(drive.Substring(0, 1)));
+
+            usb.UsbCopyJob = clip;
+            usb.dfilename = drive + clip;
+            Assert.False(F.ClipDirPanel.Ok2EjectUsb(drive.Substring(0, 1)));
+            P.UiAsync(() => F.Close());
+            Assert.Equal("Cannot Close while Copying Clips!", P.Answer("OK"));
+            Assert.True(P.Ui(() => F.Visible));
+            usb.UsbCopyJob = "";
+            usb.dfilename = "";
+        }
+    }
+}
