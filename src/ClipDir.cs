@@ -233,7 +233,7 @@ namespace Screener_Remote
 			label = cpath + label;
 			try
 			{
-				Image image1 = Image.FromFile(label);
+				Image image1 = Image.FromStream(new MemoryStream(File.ReadAllBytes(label)));
 
 				// Three destination points scale the image into an 80 x 45 box at x = 2, 3 px
 				// below the row top.
