@@ -505,8 +505,14 @@ namespace Screener_Remote
             SelectNoneLv(lv);
             lv.Items[row].Selected = true;
             lv.Items[row].Focused = true;
-            lv.Items[row].EnsureVisible();
-            lv.Focus();
+            try
+            {
+                lv.Items[row].EnsureVisible();
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                // Mono's tile view can't scroll to every row; the row stays selected.
+            }
         }
 
         public static void SelectAllLv(ListView lv)
