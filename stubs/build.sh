@@ -11,7 +11,7 @@ cc -shared -fPIC -o run/libuser32.so stubs/win32/win32stub.c
 cp run/libuser32.so run/libkernel32.so
 cc -o run/LibVlcPlayer64.exe stubs/player/libvlcplayer.c -lm
 mcs -nologo -r:System.Windows.Forms -r:System.Drawing -out:run/LTCReaderTest.exe stubs/helpers/LTCReaderTest.cs
-mcs -nologo -r:System.Windows.Forms -out:run/BrowseForFolder stubs/helpers/BrowseForFolder.cs
+mcs -nologo -r:System.Windows.Forms -r:System.Drawing -out:run/BrowseForFolder stubs/helpers/BrowseForFolder.cs
 # The place where VideoLAN's installer would put libvlc, as a file of that literal name: the
 # program checks for it before it starts the player helper.
 touch 'run/C:\Program Files\VideoLAN\VLC\libvlc.dll'

@@ -1,7 +1,7 @@
 // Stand-in for the recorders on the network (a host program, not rebuilt here). One computer
 // publishes its channels, named "COMPUTER (Channel)", the way stubs/NDIlib.cs finds and receives
 // them: a discovery listener on 127.0.0.1 (port 5960, or NDI_DISCOVERY_PORT) and a port a channel.
-// Each channel sends a moving test picture and a tone, answers the program's messages from its
+// Each channel has its own storage folder, sends a moving test picture and a tone, answers the program's messages from its
 // own state and records: a clip is X.mp4 (placeholder bytes, not video), X.jpg (the picture) and
 // X.xml (start timecode, duration, colour) in the storage folder. The computer's folder "D:\CLIPS\"
 // is /COMPUTER/D$/CLIPS/ here, which is where \\COMPUTER\D$\CLIPS\ reaches under MONO_IOMAP=all.
@@ -20,7 +20,6 @@ using System.Threading;
 class Recorder
 {
     static string Computer;
-    static string StorageFolder = @"D:\CLIPS\";
     static readonly Dictionary<string, string> Setup = new Dictionary<string, string>();
     static readonly List<Channel> Channels = new List<Channel>();
     // libgdiplus draws text from one thread at a time.
@@ -37,7 +36,7 @@ class Recorder
             new[] { "ClipNameNumber2", "1" }, new[] { "FullRes", "0" }, new[] { "Quality", "1" }, new[] { "KeyType", "0" },
             new[] { "WatermarkOpacity0", "100" }, new[] { "WaterMarkSize0", "100" } })
             Setup[kv[0]] = kv[1];
-        Directory.CreateDirectory(LocalPath(StorageFolder));
+        Directory.CreateDirectory(LocalPath(@"D:\CLIPS\"));
         for (int i = 0; i < names.Length; i++)
         {
             Setup["ChanName" + i] = names[i];
@@ -51,7 +50,7 @@ class Recorder
         if (!int.TryParse(Environment.GetEnvironmentVariable("NDI_DISCOVERY_PORT") ?? "", out port)) port = 5960;
         TcpListener disc = new TcpListener(IPAddress.Loopback, port);
         disc.Start();
-        Console.WriteLine("Recorder " + Computer + " publishing on port " + port + ", clips in " + LocalPath(StorageFolder));
+        Console.WriteLine("Recorder " + Computer + " publishing on port " + port + ", clips in " + LocalPath(@"D:\CLIPS\"));
         while (true)
         {
             using (TcpClient c = disc.AcceptTcpClient())
@@ -90,6 +89,7 @@ class Recorder
     {
         public int Slot;
         public int Port;
+        string StorageFolder = @"D:\CLIPS\";
         bool Recording, Paused;
         string ClipFile = "";
         DateTime StartTime;

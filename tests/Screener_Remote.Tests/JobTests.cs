@@ -58,6 +58,33 @@ namespace Screener_Remote.Tests
         }
 
         [Fact]
+        public void SelectAllAndNoneCheckOnlyTheShownChannels()
+        {
+            P.Ui(() => ProgramFixture.Field<Button>(F, "SelectAll").PerformClick());
+            Assert.True(Chan(0).Chked && Chan(1).Chked);
+            Assert.False(Chan(2).Chked);
+            P.Ui(() => ProgramFixture.Field<Button>(F, "SelectNone").PerformClick());
+            Assert.False(Chan(0).Chked || Chan(1).Chked);
+        }
+
+        [Fact]
+        public void ReScanConnectsTheChannelsAgain()
+        {
+            NDIChannel before = Chan(0).ndiChannel;
+            P.Ui(() => ProgramFixture.Field<Button>(F, "ReScan").PerformClick());
+            Assert.NotSame(before, Chan(0).ndiChannel);
+            Assert.True(Chan(0).Active && Chan(1).Active);
+            Assert.True(P.WaitFor(() => Chan(1).ndiChannel.StoragePath == @"\\TESTREC\D$\CLIPS\", 5000));
+        }
+
+        [Fact]
+        public void ClosingTellsEachRecorderThePlayerIsGone()
+        {
+            P.Ui(() => F.SendAllEjected());
+            Assert.True(P.WaitFor(() => P.RecorderLog.Count(l => l.Contains("<- <RemotePlayer></RemotePlayer>")) >= 2, 3000));
+        }
+
+        [Fact]
         public void RecordPauseAndStopTheCheckedChannel()
         {
             P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
@@ -241,6 +268,7 @@ namespace Screener_Remote.Tests
             Assert.True(P.Ui(() => F.Visible));
             usb.UsbCopyJob = "";
             usb.dfilename = "";
+            Directory.Delete(drive, true);
         }
     }
 }

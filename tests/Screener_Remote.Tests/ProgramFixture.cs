@@ -22,6 +22,8 @@ namespace Screener_Remote.Tests
         public const string Computer = "TESTREC";
         public static readonly string ClipFolder = "/" + Computer + "/D$/CLIPS/";
         public MainForm Form;
+        /// <summary>What the recorder stand-in printed: the messages it received, one a line.</summary>
+        public readonly System.Collections.Concurrent.ConcurrentQueue<string> RecorderLog = new System.Collections.Concurrent.ConcurrentQueue<string>();
         private readonly Process Recorder;
 
         public ProgramFixture()
@@ -39,7 +41,9 @@ namespace Screener_Remote.Tests
                 WorkingDirectory = run
             };
             Recorder = Process.Start(psi);
-            Recorder.StandardOutput.ReadLine();
+            Recorder.OutputDataReceived += (o, e) => { if (e.Data != null) RecorderLog.Enqueue(e.Data); };
+            Recorder.BeginOutputReadLine();
+            Assert.True(WaitFor(() => RecorderLog.Count > 0, 10000));
 
             Thread ui = new Thread(() =>
             {
