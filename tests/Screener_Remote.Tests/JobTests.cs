@@ -234,6 +234,11 @@ namespace Screener_Remote.Tests
             Assert.NotNull(cm);
             Assert.True(P.WaitFor(() => P.Ui(() => cm.CliplistLv.Items.Cast<ListViewItem>().Any(i => i.Text == clip)), 10000));
             SelectClip(cm.CliplistLv, clip);
+            Assert.Equal(Misc.ClearExt(clip) + "\r\n", P.Ui(() =>
+            {
+                ProgramFixture.Call(cm, "Copy2ClipboardClick", cm, EventArgs.Empty);
+                return Clipboard.GetText();
+            }));
             P.Ui(() => ProgramFixture.Call(cm, "ToHideClick", cm, EventArgs.Empty));
             string hidden = ProgramFixture.ClipFolder + Misc.ClearExt(clip);
             Assert.True(File.Exists(hidden + ".mp4.hidden") && File.Exists(hidden + ".xml.hidden") && File.Exists(hidden + ".jpg.hidden"));
@@ -243,7 +248,14 @@ namespace Screener_Remote.Tests
             P.UiAsync(() => ProgramFixture.Call(cm, "DeleteClipClick", cm, EventArgs.Empty));
             Assert.Equal("Delete Selected Clip(s)?", P.Answer("Yes"));
             Assert.True(P.WaitFor(() => !File.Exists(hidden + ".mp4.hidden") && !File.Exists(hidden + ".xml.hidden"), 5000));
-            P.Ui(() => cm.Close());
+            P.Ui(() =>
+            {
+                ProgramFixture.Call(cm, "CliplistLvMouseDown", cm, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                ProgramFixture.Call(cm, "ClipMaintKeyDown", cm, new KeyEventArgs(Keys.Control | Keys.A));
+            });
+            Assert.Equal(P.Ui(() => cm.CliplistLv.Items.Count), P.Ui(() => cm.CliplistLv.SelectedItems.Count));
+            P.Ui(() => ProgramFixture.Call(cm, "ClipMaintKeyDown", cm, new KeyEventArgs(Keys.Escape)));
+            Assert.False(P.Ui(() => cm.Visible));
         }
 
         [Fact]
