@@ -194,6 +194,8 @@ namespace Screener_Remote.Tests
             s = OpenSettings();
             field = ProgramFixture.Field<TextBox>(s, "FieldText1");
             Assert.True(P.WaitFor(() => P.Ui(() => field.Text) == "Episode", 3000));
+            P.Ui(() => ProgramFixture.Field<ComboBox>(s, "ChannelSelect").SelectedIndex = 1);
+            Assert.True(P.WaitFor(() => P.Ui(() => ProgramFixture.Field<TextBox>(s, "ChanName").Text) == "Cam B", 5000));
             CloseSettings(s);
         }
 
