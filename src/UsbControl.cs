@@ -60,7 +60,6 @@ namespace Screener_Remote
                 c.DragEnter += UsbDragEnter;
                 c.DragDrop += UsbDragDrop;
             }
-            Files.PopulateDriveList(DriveCombo);
         }
 
         public void ResizeUsb()
