@@ -18,7 +18,6 @@ set +e
 # Output goes to a file: the helpers that the program starts keep a pipe open after it ends.
 mono "$runner" tests/Screener_Remote.Tests/bin/Debug/net48/Screener_Remote.Tests.dll -noshadow > "$log" 2>&1
 rc=$?
-pkill -f Recorder.exe; pkill LibVlcPlayer
 cat "$log"
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" |
   while read total errors failed skipped; do echo "$((total - errors - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"; done
