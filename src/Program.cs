@@ -8,7 +8,10 @@ namespace Screener_Remote
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
+            // Tile view needs visual styles on Windows; under Mono they make the clip lists'
+            // tile rows overlap, so that a right-click and the drawing find the wrong row.
+            if (Type.GetType("Mono.Runtime") == null)
+                Application.EnableVisualStyles();
             Application.Run(new MainForm());
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,16 +28,16 @@ namespace Screener_Remote.Tests
             return F.ChanUIs[i];
         }
 
-        /// <summary>Records a clip on channel 0 for a second and returns its name.</summary>
-        private string RecordClip()
+        /// <summary>Records a clip on the channel for a second and returns its name.</summary>
+        private string RecordClip(int c = 0)
         {
-            P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
+            P.Ui(() => { Chan(0).Chked = c == 0; Chan(1).Chked = c == 1; });
             P.Ui(() => ProgramFixture.Field<Button>(F, "Record").PerformClick());
-            Assert.True(P.WaitFor(() => Chan(0).isRecording, 5000));
-            string clip = Misc.ClipNameFromFullPathName(Chan(0).myClipName);
+            Assert.True(P.WaitFor(() => Chan(c).isRecording, 5000));
+            string clip = Misc.ClipNameFromFullPathName(Chan(c).myClipName);
             System.Threading.Thread.Sleep(1000);
             P.Ui(() => ProgramFixture.Field<Button>(F, "Stop").PerformClick());
-            Assert.True(P.WaitFor(() => !Chan(0).isRecording, 5000));
+            Assert.True(P.WaitFor(() => !Chan(c).isRecording, 5000));
             Assert.True(P.WaitFor(() => P.ClipNames().Contains(clip), 10000));
             return clip;
         }
@@ -213,18 +214,27 @@ namespace Screener_Remote.Tests
         }
 
         [Fact]
-        public void ColourTagSurvivesARefresh()
+        public void ColourFromTheRightClickMenuGoesToTheClipUnderThePointer()
         {
-            string clip = RecordClip();
+            RecordClip(0);
+            RecordClip(1);
             ClipDir cd = F.ClipDirPanel;
+            string[] rows = P.ClipNames();
+            string first = ProgramFixture.ClipFolder + Misc.ClearExt(rows[0]) + ".xml";
+            string firstColour = Misc.ParseXmlTag("<Color>", File.ReadAllText(first));
             P.Ui(() =>
             {
-                cd.GetType().GetField("Item2Clr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .SetValue(cd, cd.CliplistLv.Items.Cast<ListViewItem>().First(i => i.Text == clip).Index);
-                ProgramFixture.Call(cd, "EditColorBlue", cd, EventArgs.Empty);
+                Rectangle b = cd.CliplistLv.Items[1].Bounds;
+                Cursor.Position = cd.CliplistLv.PointToScreen(new Point(b.X + b.Width / 2, b.Y + b.Height / 2));
+                ProgramFixture.Call(cd, "CliplistLvMouseDown", cd.CliplistLv, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                ContextMenuStrip menu = ProgramFixture.Field<ContextMenuStrip>(cd, "contextMenuStrip1");
+                menu.Items.Cast<ToolStripItem>().First(i => i.Text == "Red").PerformClick();
+                menu.Close();
             });
+            Assert.Equal("1", Misc.ParseXmlTag("<Color>", File.ReadAllText(ProgramFixture.ClipFolder + Misc.ClearExt(rows[1]) + ".xml")));
+            Assert.Equal(firstColour, Misc.ParseXmlTag("<Color>", File.ReadAllText(first)));
             P.Ui(() => cd.RefreshClipList.PerformClick());
-            Assert.Equal("3", P.Ui(() => cd.CliplistLv.Items.Cast<ListViewItem>().First(i => i.Text == clip).SubItems[5].Text));
+            Assert.Equal("1", P.Ui(() => cd.CliplistLv.Items.Cast<ListViewItem>().First(i => i.Text == rows[1]).SubItems[5].Text));
         }
 
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace Screener_Remote.Tests
 {
     /// <summary>
-    /// The program as a user starts it: MainForm on a UI thread of its own, in run/ beside the
+    /// The program as a user starts it: Program.Main on a UI thread of its own, in run/ beside the
     /// helpers that stubs/build.sh puts there, with a recorder stand-in (computer TESTREC, channels
     /// "Cam A" and "Cam B") on a discovery port of its own.
     /// </summary>
@@ -45,15 +45,11 @@ namespace Screener_Remote.Tests
             Recorder.BeginOutputReadLine();
             Assert.True(WaitFor(() => RecorderLog.Count > 0, 10000));
 
-            Thread ui = new Thread(() =>
-            {
-                Form = new MainForm();
-                Application.Run(Form);
-            });
+            Thread ui = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Assert.True(WaitFor(() => Form != null && Form.IsHandleCreated && Misc.gMain != null && Form.ChanUIs[1] != null && Form.ChanUIs[1].Active, 30000));
+            Assert.True(WaitFor(() => (Form = Misc.gMain) != null && Form.IsHandleCreated && Form.ChanUIs[1] != null && Form.ChanUIs[1].Active, 30000));
             Assert.True(WaitFor(() => Form.ClipDirPanel.FWatchers.Count > 0 && !Form.ChanUIs[0].ndiChannel.StoragePath.Equals(""), 10000));
         }
 
