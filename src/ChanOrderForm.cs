@@ -86,14 +86,16 @@ namespace Screener_Remote {
 		void FixOrder() {
 			FillLv();
 
-			// One pass bubbles each unchecked row toward the end. For example, with all channels
-			// active and channel 1 switched off, {0,1,2,3,4,5,6,7} becomes {0,2,3,4,5,6,7,1}.
-			// MoveDown refuses swaps involving an inactive channel, so such rows stay where they
-			// are.
-			for (int i=0; i<8; i++)
-				if (!listView1.Items[i].Checked)
-					if (MoveDown(i))
-						FillLv();
+			// Each pass moves every unchecked row below a checked one, so after eight passes the
+			// unchecked rows are at the end in their old order. For example, with all channels
+			// active and channels 1 and 2 switched off, {0,1,2,3,4,5,6,7} becomes
+			// {0,3,4,5,6,7,1,2}. MoveDown refuses swaps involving an inactive channel, so such
+			// rows stay where they are.
+			for (int pass=0; pass<8; pass++)
+				for (int i=0; i<7; i++)
+					if (!listView1.Items[i].Checked && listView1.Items[i+1].Checked)
+						if (MoveDown(i))
+							FillLv();
 		}
 
 		void FillLv() {

@@ -131,6 +131,7 @@ namespace Screener_Remote
                 Rectangle rect1 = new Rectangle(left, top + dispDb[i], 4, height);
                 aBrush = new SolidBrush(Color.FromArgb(100, 220, 100));
                 g.FillRectangle(aBrush, rect1);
+                aBrush.Dispose();
                 if (dispDb[i] < yellowline)
                 {
                     int tmp = yellowline - dispDb[i];
@@ -138,6 +139,7 @@ namespace Screener_Remote
                     rect1 = new Rectangle(left, top + dispDb[i], 4, tmp);
                     aBrush = new SolidBrush(Color.Yellow);
                     g.FillRectangle(aBrush, rect1);
+                    aBrush.Dispose();
                 }
             }
         }
@@ -184,9 +186,11 @@ namespace Screener_Remote
             {
                 Monitor.Enter(LockImg, ref l);
                 // VBmp is a ring of 10 frames. VIndex always points at the newest one, which is
-                // what PreviewThread draws.
+                // what PreviewThread draws. The frame it replaces is disposed; PreviewThread reads
+                // the ring under this lock too.
                 VIndex++;
                 if (VIndex > VBmp.Length - 1) VIndex = 0;
+                VBmp[VIndex].Dispose();
                 VBmp[VIndex] = Misc.ResizeImageFast(Img, Preview.Width, Preview.Height);
                 waitPreview.Set();
             }
@@ -219,7 +223,7 @@ namespace Screener_Remote
                     try
                     {
                         Monitor.Enter(LockVidPrev, ref l);
-                        PreviewBmp = Misc.ResizeImageFast(VBmp[VIndex], (int)224, (int)126);
+                        lock (LockImg) PreviewBmp = Misc.ResizeImageFast(VBmp[VIndex], (int)224, (int)126);
                         using (Graphics g = Graphics.FromImage(PreviewBmp))
                         {
                             g.DrawRectangle(WhitePen, rect);
@@ -228,10 +232,13 @@ namespace Screener_Remote
                         try
                         {
                             // Invoke runs on the UI thread. Errors such as a destroyed handle are
-                            // swallowed so the thread keeps running.
+                            // swallowed so the thread keeps running. The picture it replaces is
+                            // disposed there.
                             Preview.Invoke(new MethodInvoker(() =>
                             {
+                                Image shown = Preview.Image;
                                 Preview.Image = PreviewBmp;
+                                if (shown != null) shown.Dispose();
                             }));
                         }
                         catch { }
@@ -251,6 +258,7 @@ namespace Screener_Remote
             Misc.SetClr(myChan, 2, ref c1, ref c2, Active, false);
             Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(p1, p2, c1, c2);
             Rectangle gr = new Rectangle(0, 0, Width, Height);
+            b.Dispose();
             b = new System.Drawing.Drawing2D.LinearGradientBrush(gr, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(b, gr);
             if (Active)
@@ -258,7 +266,11 @@ namespace Screener_Remote
                 if (isRecording)
                 {
                     Pen aPen = new Pen(Color.Red, 7);
-                    if (IsPaused) aPen = new Pen(Color.Yellow, 7);
+                    if (IsPaused)
+                    {
+                        aPen.Dispose();
+                        aPen = new Pen(Color.Yellow, 7);
+                    }
                     e.Graphics.DrawRectangle(aPen, 0, 0, Width - 7, Height);
                     aPen.Dispose();
                 }
@@ -269,6 +281,7 @@ namespace Screener_Remote
             gr.X = Width - 4;
             c1 = Color.FromArgb(170, 170, 170);
             c2 = Color.FromArgb(160, 160, 160);
+            b.Dispose();
             b = new System.Drawing.Drawing2D.LinearGradientBrush(gr, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
             e.Graphics.FillRectangle(b, gr);
             b.Dispose();

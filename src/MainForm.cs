@@ -73,6 +73,7 @@ namespace Screener_Remote
 
         protected override bool ProcessCmdKey(ref Message msg, Keys k)
         {
+            Keys keyData = k;
             bool bControl = false;
             bool bAlt = false;
 
@@ -102,12 +103,14 @@ namespace Screener_Remote
                     if (bControl)
                     {
                         Record.PerformClick();
+                        return true;
                     }
                     break;
                 case Keys.F2: //Stop
                     if (bControl)
                     {
                         Stop.PerformClick();
+                        return true;
                     }
                     break;
                 
@@ -115,12 +118,13 @@ namespace Screener_Remote
                 // need Ctrl.
                 case Keys.F3: //Pause
                     PauseRecording.PerformClick();
-                    break;
+                    return true;
                 
             }
 
-            // Returning true marks the key as handled so it is not passed on.
-            return true;
+            // Only the hotkeys above are handled here; any other key, such as Alt+F4 or Ctrl+C,
+            // goes on to the base handler as it came.
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 
@@ -338,6 +342,8 @@ namespace Screener_Remote
             panel1.BorderStyle = BorderStyle.Fixed3D;
 
             ScreenerDG.Height = 136 * 8;
+            // The scroll bar goes back to 0 below, so the grid goes back to its top with it.
+            ScreenerDG.Top = 0;
 
             ClipPlayer.Height = 333;
             ClipPlayer.Top = ScreenerDG.Top;
@@ -437,18 +443,20 @@ namespace Screener_Remote
             }
 
             Thread.Sleep(100);
+            List<Task> disconnects = new List<Task>();
             for (int i = 0; i < 8; i++)
             {
 
                 if (ChanUIs[i] != null && ChanUIs[i].Active && ChanUIs[i].ndiChannel != null)
                 {
                     int chan = i;
-                    // Disconnects run on the thread pool and are not awaited; the sleeps around
-                    // them give them time.
-                    Task.Run(() => ChanUIs[chan].ndiChannel.Disconnect());
+                    // Disconnects run on the thread pool, side by side, and are waited for before
+                    // NDI is shut down.
+                    disconnects.Add(Task.Run(() => ChanUIs[chan].ndiChannel.Disconnect()));
                 }
 
             }
+            Task.WaitAll(disconnects.ToArray());
 
             VLcPlayer.EjectClip();
             NDIInit.ShutDown();

@@ -52,6 +52,8 @@ namespace Screener_Remote
         {
             if (_findInstancePtr != IntPtr.Zero)
                 NDIlib.find_destroy(_findInstancePtr);
+            // Cleared so a later search makes a new finder instead of using the freed one.
+            _findInstancePtr = IntPtr.Zero;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -157,6 +158,10 @@ namespace Screener_Remote
 
         private readonly object EndisCtrlsLock = new object();
         private readonly object CheckChansLock = new object();
+        /// <summary>
+        /// The ChanUIs slot of each ChannelSelect entry, which lists only the active channels.
+        /// </summary>
+        private readonly List<int> ChanSlots = new List<int>();
 
         private void SetupLoad(object sender, EventArgs e)
         {
@@ -165,7 +170,10 @@ namespace Screener_Remote
             // Only non-null, active channels are listed.
             for (int i = 0; i <= Misc.gMain.ChanUIs.Length - 1; i++)
             {                if (Misc.gMain.ChanUIs[i] != null && Misc.gMain.ChanUIs[i].Active)
+                {
                     ChannelSelect.Items.Add(Misc.gMain.ChanUIs[i].NdiChannelName);
+                    ChanSlots.Add(i);
+                }
             }
 
             Misc.SetText(BuildDateLabel, "Build Date: " + Misc.GetBuildNum());
@@ -465,9 +473,13 @@ namespace Screener_Remote
             var MyY = Top;
             var MyH = Height / 2;
 
-            Misc.SetWindowPos(LTCTest.Handle, LTCTest.Handle, 0, 0, 0, 0, 3u);
+            // Once its window is up, brings the test program to the top (HWND_TOP, no move or
+            // size).
+            LTCTest.WaitForInputIdle();
+            Misc.SetWindowPos(LTCTest.MainWindowHandle, IntPtr.Zero, 0, 0, 0, 0, 3u);
             // Blocks the dialog until the test program exits.
             LTCTest.WaitForExit();
+            LTCTest.Dispose();
         }
 
         private void TimeOfDayCheckedChanged(object sender, EventArgs e)
@@ -721,10 +733,8 @@ namespace Screener_Remote
             // So each channel has the same filename formatting
             for (int i = 0; i < ChannelSelect.Items.Count; i++)
             {
-                // Sent to every listed channel so all share one clip-name template. The combo
-                // position i is used as the ChanUIs index, so the combo must list channels in
-                // ChanUIs order.
-                Misc.gMain.ChanUIs[i].ndiChannel.SendPrivateMsg(NewSetting);
+                // Sent to every listed channel so all share one clip-name template.
+                Misc.gMain.ChanUIs[ChanSlots[i]].ndiChannel.SendPrivateMsg(NewSetting);
             }
         }
 
@@ -783,7 +793,7 @@ namespace Screener_Remote
             SettingsXml = "";
             Waiting4Setup = true;
             string tmsg = "<Setup></Setup>";
-            Misc.gMain.ChanUIs[ChannelSelect.SelectedIndex].ndiChannel.SendPrivateMsg(tmsg);
+            Misc.gMain.ChanUIs[ChanSlots[ChannelSelect.SelectedIndex]].ndiChannel.SendPrivateMsg(tmsg);
             // Polls ten times at 100 ms, about one second, on the calling thread, and returns
             // early once SettingsXml is filled.
             for (int i = 0; i < 10; i++)
@@ -812,7 +822,7 @@ namespace Screener_Remote
             SuggestUpdate = false;
             UpdateSettings.Enabled = false;
             UpdateSettings.Invalidate();
-            isRecording = Misc.gMain.ChanUIs[IDX].isRecording;
+            isRecording = Misc.gMain.ChanUIs[ChanSlots[IDX]].isRecording;
             if (isRecording)
             {
                 // Don't display the settings since they
@@ -848,7 +858,7 @@ namespace Screener_Remote
             if (Waiting4Setup) return;
             int IDX = ChannelSelect.SelectedIndex;
             if (IDX < 0) return;
-            isRecording = Misc.gMain.ChanUIs[IDX].isRecording;
+            isRecording = Misc.gMain.ChanUIs[ChanSlots[IDX]].isRecording;
             if (isRecording)
             {
                 DisableControls(true);
@@ -856,9 +866,11 @@ namespace Screener_Remote
             else
             {
                 // When another channel is recording into this channel's folder, only resolution,
-                // quality and storage path are locked (all = false).
-                if (CheckOtherChannelInRecord(IDX) == false)
-                    EnableControls(true);
+                // quality and storage path are locked (all = false). The groups' controls are
+                // enabled again only once a recording had disabled them, so the choices made in
+                // them (the text watermark's controls off while the image one is used) stay.
+                if (CheckOtherChannelInRecord(ChanSlots[IDX]) == false)
+                    EnableControls(!WaterMarkGroup.Enabled);
                 else
                 {
                     DisableControls(false);
@@ -922,6 +934,7 @@ namespace Screener_Remote
             ExtApp.Start();
             // Blocks the UI thread until the helper exits.
             ExtApp.WaitForExit();
+            ExtApp.Dispose();
             string tmp = Misc.ReadTextFile("filepath1.tmp");
             tmp = Strings.Trim(tmp);
             try
@@ -960,7 +973,7 @@ namespace Screener_Remote
         private void SetClipStoragePathClick(object sender, EventArgs e)
         {
             if (ChannelSelect.SelectedIndex < 0) return;
-            int IDX = ChannelSelect.SelectedIndex;
+            int IDX = ChanSlots[ChannelSelect.SelectedIndex];
             string oldStoragePath = Misc.gMain.ChanUIs[IDX].ndiChannel.StoragePath;
             if (string.IsNullOrEmpty(oldStoragePath)) return;
             // The literal is two backslashes. A path ending in a doubled separator is trimmed to
@@ -1084,12 +1097,12 @@ namespace Screener_Remote
                 for (int i = 0; i < ChannelSelect.Items.Count; i++)
                 {
                     if (ChannelSelect.SelectedIndex == i) continue;
-                    if (Misc.ComputerNameFromNdiName(Misc.gMain.ChanUIs[i].NdiChannelName) != ComputerName)
+                    if (Misc.ComputerNameFromNdiName(Misc.gMain.ChanUIs[ChanSlots[i]].NdiChannelName) != ComputerName)
                         continue;
-                    if (Misc.ChanNameFromNdiName(Misc.gMain.ChanUIs[i].NdiChannelName) != ChanName.Text)
+                    if (Misc.ChanNameFromNdiName(Misc.gMain.ChanUIs[ChanSlots[i]].NdiChannelName) != ChanName.Text)
                         continue;
                     ChanNameChanged = false;
-                    ChanName.Text = Misc.ChanNameFromNdiName(Misc.gMain.ChanUIs[ChannelSelect.SelectedIndex].NdiChannelName);
+                    ChanName.Text = Misc.ChanNameFromNdiName(Misc.gMain.ChanUIs[ChanSlots[ChannelSelect.SelectedIndex]].NdiChannelName);
                     MessageBox.Show("Channels Must Have Unique Names!", Misc.gProgramName, MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                     break;
@@ -1189,7 +1202,7 @@ namespace Screener_Remote
             if (IDX < 0) return;
 
             // Should be private message not broadcast @ 01/12/2018
-            Misc.gMain.ChanUIs[IDX].ndiChannel.SendPrivateMsg(NewSetting);
+            Misc.gMain.ChanUIs[ChanSlots[IDX]].ndiChannel.SendPrivateMsg(NewSetting);
             // The template naming goes out as a second message, to every channel, after this
             // channel's settings.
             UpdateTemplateNaming();

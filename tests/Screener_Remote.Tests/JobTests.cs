@@ -54,8 +54,27 @@ namespace Screener_Remote.Tests
             Assert.Equal("Cam B", P.Ui(() => Chan(1).ChanName.Text));
             Assert.False(Chan(2).Active);
             Assert.True(P.WaitFor(() => Chan(0).Preview.Image != null, 5000));
+            // The pictures and ring frames that newer ones replace are disposed.
+            Image shown = P.Ui(() => Chan(0).Preview.Image);
+            Bitmap[] ring = (Bitmap[])ProgramFixture.Field<Bitmap[]>(Chan(0), "VBmp").Clone();
+            Assert.True(P.WaitFor(() => P.Ui(() => Chan(0).Preview.Image) != shown && ProgramFixture.Field<Bitmap[]>(Chan(0), "VBmp")[0] != ring[0], 5000));
+            Assert.Throws<ArgumentException>(() => shown.Width);
+            Assert.Throws<ArgumentException>(() => ring[0].Width);
             Assert.True(P.WaitFor(() => { lock (Chan(1).ndiChannel.Locki16) return Chan(1).ndiChannel.i16.Max() > 1000; }, 5000));
             Assert.Equal(@"\\TESTREC\D$\CLIPS\", Chan(0).ndiChannel.StoragePath);
+
+            // Scrolled down, then resized: the grid goes back to the top with the scroll bar, and
+            // the player stays in view.
+            VScrollBar bar = ProgramFixture.Field<VScrollBar>(F, "vScrollBar1");
+            DataGridView grid = ProgramFixture.Field<DataGridView>(F, "ScreenerDG");
+            P.Ui(() =>
+            {
+                bar.Value = 1;
+                ProgramFixture.Call(F, "VScrollBar1Scroll", bar, new ScrollEventArgs(ScrollEventType.SmallIncrement, 1));
+                ProgramFixture.Call(F, "ResizeMain");
+            });
+            Assert.Equal(-136 * P.Ui(() => bar.Value), P.Ui(() => grid.Top));
+            Assert.Equal(0, P.Ui(() => F.ClipPlayer.Top));
         }
 
         [Fact]
@@ -76,6 +95,33 @@ namespace Screener_Remote.Tests
             Assert.NotSame(before, Chan(0).ndiChannel);
             Assert.True(Chan(0).Active && Chan(1).Active);
             Assert.True(P.WaitFor(() => Chan(1).ndiChannel.StoragePath == @"\\TESTREC\D$\CLIPS\", 5000));
+            // After the finder is shut down, a source is looked for with a new one.
+            P.Ui(() => NDISources.ShutDownNdi());
+            Assert.True(P.WaitFor(() => P.Ui(() => NDISources.GetSourceIndex(Chan(0).NdiChannelName)) >= 0, 5000));
+        }
+
+        [Fact]
+        public void ChanOrderPutsSwitchedOffChannelsLastInTheirOrder()
+        {
+            try
+            {
+                P.Ui(() => { for (int i = 0; i < 8; i++) F.ChannelOrder[i] = i; F.ChansOff[0] = "Cam A"; F.ChansOff[1] = "Cam B"; });
+                P.UiAsync(() => ProgramFixture.Field<Button>(F, "ChanOrder").PerformClick());
+                ChanOrderForm order = P.OpenForm<ChanOrderForm>();
+                Assert.NotNull(order);
+                P.Ui(() => ProgramFixture.Field<Button>(order, "Ok").PerformClick());
+                Assert.True(P.WaitFor(() => P.Ui(() => !Chan(0).Preview.Visible && !Chan(1).Preview.Visible), 5000));
+                Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7 }, F.ChannelOrder);
+            }
+            finally
+            {
+                P.Ui(() =>
+                {
+                    F.ChansOff[0] = F.ChansOff[1] = "";
+                    ProgramFixture.Call(F, "TurnOffInactiveChans");
+                    Misc.SaveSettings();
+                });
+            }
         }
 
         [Fact]
@@ -88,6 +134,8 @@ namespace Screener_Remote.Tests
         [Fact]
         public void RecordPauseAndStopTheCheckedChannel()
         {
+            // Only the hotkeys are taken; other shortcuts go on to the controls.
+            Assert.False((bool)P.Ui(() => ProgramFixture.Call(F, "ProcessCmdKey", new Message(), Keys.Control | Keys.C)));
             P.Ui(() => { Chan(0).Chked = true; Chan(1).Chked = false; });
             P.Ui(() => ProgramFixture.Field<Button>(F, "Record").PerformClick());
             Assert.True(P.WaitFor(() => Chan(0).isRecording, 5000));
@@ -195,6 +243,11 @@ namespace Screener_Remote.Tests
             s = OpenSettings();
             field = ProgramFixture.Field<TextBox>(s, "FieldText1");
             Assert.True(P.WaitFor(() => P.Ui(() => field.Text) == "Episode", 3000));
+            // Choosing the image watermark turns the text one's controls off, and they stay off.
+            P.Ui(() => ProgramFixture.Field<RadioButton>(s, "UseWaterMarkText").Checked = true);
+            P.Ui(() => ProgramFixture.Field<RadioButton>(s, "UseWaterMarkFile").Checked = true);
+            System.Threading.Thread.Sleep(600);
+            Assert.False(P.Ui(() => ProgramFixture.Field<TextBox>(s, "WaterMarkText").Enabled));
             P.Ui(() => ProgramFixture.Field<ComboBox>(s, "ChannelSelect").SelectedIndex = 1);
             Assert.True(P.WaitFor(() => P.Ui(() => ProgramFixture.Field<TextBox>(s, "ChanName").Text) == "Cam B", 5000));
             CloseSettings(s);
