@@ -446,14 +446,18 @@ namespace Screener_Remote
 			lock(lockfilllv)
 			{
 				// The list is cleared before the count check, so an empty source leaves an empty
-				// list.
+				// list, and the label no longer says it is updating.
 				lv.Items.Clear();
 				int n = Clips.Count;
 				if(Hidden)
 					n = HiddenClips.Count;
 				
 				if(n==0)
+				{
+					Application.DoEvents();
+					Misc.SetText(ClipListLvLabel,"Clip List");
 					return;
+				}
 				
 				lv.BeginUpdate();
 				ClipType tmp = null;
@@ -822,6 +826,7 @@ namespace Screener_Remote
 
 			ClipMaint listform = new ClipMaint(Misc.gMain,this);
 			listform.ShowDialog();
+			listform.Dispose();
 			RefreshClipList.PerformClick();
 		}
 		private void RenameClick(object sender, EventArgs e)

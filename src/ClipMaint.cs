@@ -587,7 +587,7 @@ namespace Screener_Remote {
       this.ToHide.UseVisualStyleBackColor = true;
       this.ToHide.Click += new EventHandler(this.ToHideClick);
       this.ToHide.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.ToHide.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.ToHide.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.ToHide.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.ToHide.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.ToHide.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -604,7 +604,7 @@ namespace Screener_Remote {
       this.FromHide.UseVisualStyleBackColor = true;
       this.FromHide.Click += new EventHandler(this.FromHideClick);
       this.FromHide.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.FromHide.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.FromHide.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.FromHide.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.FromHide.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.FromHide.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -621,7 +621,7 @@ namespace Screener_Remote {
       this.Copy2Clipboard.UseVisualStyleBackColor = true;
       this.Copy2Clipboard.Click += new EventHandler(this.Copy2ClipboardClick);
       this.Copy2Clipboard.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.Copy2Clipboard.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.Copy2Clipboard.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.Copy2Clipboard.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.Copy2Clipboard.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.Copy2Clipboard.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -638,7 +638,7 @@ namespace Screener_Remote {
       this.Exit.UseVisualStyleBackColor = true;
       this.Exit.Click += new EventHandler(this.ExitClick);
       this.Exit.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.Exit.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.Exit.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.Exit.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.Exit.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.Exit.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -671,7 +671,7 @@ namespace Screener_Remote {
       this.Rename.UseVisualStyleBackColor = true;
       this.Rename.Click += new EventHandler(this.RenameClick);
       this.Rename.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.Rename.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.Rename.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.Rename.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.Rename.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.Rename.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -689,7 +689,7 @@ namespace Screener_Remote {
       this.DeleteClip.Visible = false;
       this.DeleteClip.Click += new EventHandler(this.DeleteClipClick);
       this.DeleteClip.Paint += new PaintEventHandler(this.ButtonPaint);
-      this.DeleteClip.MouseDown += new MouseEventHandler(this.ButtonMouseUp);
+      this.DeleteClip.MouseDown += new MouseEventHandler(this.ButtonMouseDown);
       this.DeleteClip.MouseEnter += new EventHandler(this.ButtonMouseEnter);
       this.DeleteClip.MouseLeave += new EventHandler(this.ButtonMouseLeave);
       this.DeleteClip.MouseUp += new MouseEventHandler(this.ButtonMouseUp);
@@ -738,12 +738,12 @@ namespace Screener_Remote {
     }
 
     /// <summary>
-    /// The extension and ".hidden" are stripped, then the hidden media, xml and jpg files are sent
-    /// to the recycle bin.
+    /// ".hidden" and then the extension are stripped, and the hidden media, xml and jpg files are
+    /// sent to the recycle bin.
     /// </summary>
     public void DeleteDaClip() {
-      string spath = Misc.ClearExt(filename);
-      spath = spath.Replace(".hidden", "");
+      string spath = filename.Replace(".hidden", "");
+      spath = Misc.ClearExt(spath);
       Misc.DeleteFileRecycle(spath + Misc.ClipExt + ".hidden");
       Misc.DeleteFileRecycle(spath + ".xml.hidden");
       Misc.DeleteFileRecycle(spath + ".jpg.hidden");
