@@ -278,8 +278,14 @@ namespace Screener_Remote
                 // not the name matched.
                 DsUtils.FreePinInfo(pinfo);
                 if (found)
+                {
+                    Marshal.FreeCoTaskMem(fetched);
+                    Marshal.ReleaseComObject(epins);
                     return pins[0];
+                }
             }
+            Marshal.FreeCoTaskMem(fetched);
+            Marshal.ReleaseComObject(epins);
             return null;
         }
 
@@ -604,6 +610,7 @@ namespace Screener_Remote
                     return;
 
                 videoStreamConfig.SetFormat(config);
+                DsUtils.FreeAMMediaType(config);
                 videoStreamConfig.GetFormat(out config);
                 DsUtils.FreeAMMediaType(config);
             }
@@ -739,7 +746,8 @@ namespace Screener_Remote
 
             WaveFormatEx wfex = new WaveFormatEx();
             wfex = (WaveFormatEx)Marshal.PtrToStructure(mt.formatPtr, typeof(WaveFormatEx));
-
+            // The connected format block is freed before mt takes its own copy of the format.
+            Marshal.FreeCoTaskMem(mt.formatPtr);
             mt.formatPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(wfex));
             Marshal.StructureToPtr( wfex, mt.formatPtr, false );
 

@@ -164,9 +164,9 @@ namespace Screener_Remote
 
         #region Grab Functions
         /// <summary>
-        /// Copies data.Length bytes straight into a 32-bit bitmap. The buffer must therefore hold
-        /// exactly width * height * 4 bytes with no row padding, or the copy runs past the locked
-        /// area or leaves it short.
+        /// Copies the data straight into a 32-bit bitmap, at most the locked area's size: a larger
+        /// buffer (the allocator's, bigger than one frame) is cut there, a shorter one leaves the
+        /// rest blank. Rows are taken as unpadded.
         /// </summary>
         private Bitmap CopyDataToBitmap(byte[] data)
         {
@@ -176,7 +176,7 @@ namespace Screener_Remote
                                                         new Rectangle(0, 0, bmp.Width, bmp.Height),
                                                         System.Drawing.Imaging.ImageLockMode.WriteOnly, bmp.PixelFormat);
 
-            Marshal.Copy(data, 0, bmpData.Scan0, data.Length);
+            Marshal.Copy(data, 0, bmpData.Scan0, Math.Min(data.Length, bmpData.Stride * bmp.Height));
 
             bmp.UnlockBits(bmpData);
             return bmp;
@@ -290,7 +290,8 @@ namespace Screener_Remote
             IBaseFilter pLAVSplitterSource = DShowUtils.AddFilterFromClsid(graph, CLSID_LAVSplitterSource, "LAV Splitter Source");
             if (!CheckObj(pLAVSplitterSource, "Can't add LAV Splitter Source to graph"))
             {
-                return;
+                // E_FAIL: LoadClip's catch then reports the load as failed.
+                DsError.ThrowExceptionForHR(unchecked((int)0x80004005));
             }
             Application.DoEvents();
             System.Threading.Thread.Sleep(16);

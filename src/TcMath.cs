@@ -151,9 +151,12 @@ namespace Screener_Remote
          // The out timecode is forced to the in timecode's separator, so both are counted at the
          // same rate. Its digits are kept and never rescaled.
          OutTime = OutTime.Substring(0, 8) + FCodeSep + OutTime.Substring(9, 2);
-         // When OutTime is before InTime the duration is negative. That value goes straight to
-         // Frames2Tc, which does not guard against it.
+         // When OutTime is before InTime the duration is clamped to zero, as SubTc does.
          int duration = Tc2Frames(OutTime) - Tc2Frames(InTime);
+         if (duration < 0)
+         {
+            duration = 0;
+         }
          return Frames2Tc(duration);
       }
       #endregion
@@ -357,7 +360,8 @@ namespace Screener_Remote
                FCodeSep = ";";
                break;
             case 30:
-               FCodeSep = ":";
+               // 30 (or 60) with dropframe is counted as 29.97 drop-frame.
+               FCodeSep = dropframe ? ";" : ":";
                break;
             case 25:
                FCodeSep = ".";
@@ -444,9 +448,9 @@ namespace Screener_Remote
          if (sep == ";")
          {
             // Drop-frame: whole ten-minute blocks first, then 1798-frame minutes. The first minute
-            // of each block (1800 frames) stays in x, and the loop stops at 1799. Example: 26972
-            // gives 1 block and 8990 left, which is 5 minutes of 1798 with 0 frames remaining, so
-            // 00:15:00;00.
+            // of each block (1800 frames) stays in x, and the loop stops at 1799; each later minute
+            // starts at frame ;02. Example: 26974 gives 1 block and 8992 left, which is 5 minutes
+            // of 1798 with 2 frames remaining, so 00:15:00;02; 26972 is 00:14:59;28.
             int tenmins = x / 17982;
             x %= 17982;
             tenmins = tenmins * 10;
@@ -486,42 +490,26 @@ namespace Screener_Remote
       {
          float f;
          f = x;
-         // 4143052.8 is 24 hours at 23.976 fps (48 * 86313.69... rounding aside); f wraps into one
-         // day. hrs is computed from x, not f, and wraps separately.
+         // 4143052.8 is 48 hours at 23.976 fps (48 * 86313.6); f wraps into two days, and the
+         // hours taken from it wrap at 24 below.
          while (f >= 4143052.8f)
          {
             f -= 4143052.8f;
          }
-         int hrs = (int) (x / (86313.69f));
+         // 23.976 drops no frames. Each part is taken off as Tc2Frames2398 counts it, truncated,
+         // so the two are inverses: 86313 frames, 01:00:00'00 there, gives one hour here.
+         int hrs = (int) ((f + 1) / (86313.69f));
+         f -= (int) (hrs * 86313.69f);
          while (hrs > 23)
          {
             hrs -= 24;
          }
          int mins = 0;
 
-
-         //need to reduce by two frames every time there is an extra two frames for DF only
-         int k = 0;
-         float f2 = f;
-         // Two frames are taken off for every 1438.56-frame minute in f.
-         while (f2 > 1438.56f)
-         {
-            k += 2;
-            f2 -= 1438.56f;
-         }
-         f -= k;
-
-         //we have to add 2 frames for every 10 mins of TC
-         f2 = f / 14385.6f;
-         // Two frames are added back for every 14385.6 frames (ten minutes) in f. f2 is fractional
-         // here, so partial blocks add a fraction too.
-         f += f2 * 2;
-
-         f = f % (86313.69f);
-         mins = (int) (f / (1438.56f));
-         f = f % (1438.56f);
-         int secs = (int) (f / 23.976f);
-         int frames = (int) (f % 23.976f);
+         mins = (int) ((f + 1) / (1438.56f));
+         f -= (int) (mins * 1438.56f);
+         int secs = (int) ((f + 1) / 23.976f);
+         int frames = (int) (f - (int) (secs * 23.976f));
          string Tc = string.Format("{0:00}", hrs) + string.Format("{0:00}", mins) + string.Format("{0:00}", secs) +
                      string.Format("{0:00}", frames);
          string sTc = FormatTc(Tc);

@@ -79,15 +79,17 @@ namespace Screener_Remote
 
             ColorLevel = 0;
             Paused = false;
-            // The settings file sits beside the clip with the .mp4 extension swapped for .xml; a
-            // clip with any other extension maps to itself and is read as its own settings.
-            string cfg = ClipName.Replace(".mp4", ".xml");
+            Duration = "00:00:00;00";
+            VWidth = 1920;
+            VHeight = 1080;
+            // The settings file sits beside the clip, its extension, whatever it is, swapped for
+            // .xml.
+            string cfg = Misc.ClearExt(ClipName) + ".xml";
             string cfgxml = Files.ReadTextFile(cfg);
             if (string.IsNullOrEmpty(cfgxml))
             {
-                // With no settings file, Duration, VWidth and VHeight keep whatever the previous
-                // clip left in them, and the on-screen timecode and duration are not refreshed
-                // here.
+                // With no settings file, Duration, VWidth and VHeight keep the defaults set above,
+                // and the on-screen timecode and duration are not refreshed here.
                 return;
             }
             Duration = Misc.ParseXmlTag("<Duration>", cfgxml);
@@ -287,7 +289,14 @@ namespace Screener_Remote
             Misc.MoveWindow(LibVlcProc.MainWindowHandle, 0, 0, Misc.gMain.ClipPlayer.PlayerPanel.Width, Misc.gMain.ClipPlayer.PlayerPanel.Height, false);
             Misc.gMain.ClipPlayer.PlayerPanel.BringToFront();
           
-            LibVlcClient = new TcpClient("127.0.0.1", 6055);
+            // The helper shows up by name before it listens, so a refused connection is tried
+            // again, as the name was, for up to about ten seconds.
+            LibVlcClient = null;
+            for (int i = 0; i < 100 && LibVlcClient == null; i++)
+            {
+                try { LibVlcClient = new TcpClient("127.0.0.1", 6055); }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
             if (LibVlcClient == null) return;
             // Reads come in chunks of at most 255 bytes, matching the receive buffer size below.
             LibVlcClient.ReceiveTimeout = 300;

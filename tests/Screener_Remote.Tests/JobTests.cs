@@ -192,6 +192,15 @@ namespace Screener_Remote.Tests
             P.Ui(() => F.ClipPlayer.EjectPlayer(true));
             Assert.Equal("", P.Ui(() => F.ClipPlayer.PlayerTitle.Text));
             Assert.Equal("00:00:00;00", P.Ui(() => F.ClipPlayer.ClipDur.Text));
+
+            // A clip with an upper-case extension reads the settings file beside it.
+            string upper = ProgramFixture.ClipFolder + "Upper";
+            File.Copy(ProgramFixture.ClipFolder + clip, upper + ".MP4");
+            File.Copy(ProgramFixture.ClipFolder + Misc.ClearExt(clip) + ".xml", upper + ".xml");
+            P.Ui(() => VLcPlayer.GetClipInfo(Chan(0).ndiChannel.StoragePath + "Upper.MP4"));
+            File.Delete(upper + ".MP4");
+            File.Delete(upper + ".xml");
+            Assert.Equal(Misc.ParseXmlTag("<Duration>", xml), VLcPlayer.Duration);
         }
 
         [Fact]

@@ -43,6 +43,13 @@ namespace Screener_Remote.Tests
         }
 
         [Fact]
+        public void TimecodesConvertBackAndDurationsDoNotGoNegative()
+        {
+            Assert.Equal("01:00:00'00", TcMath.Frames2Tc2398(TcMath.Tc2Frames2398("01:00:00'00")));
+            Assert.Equal("00:00:00;00", TcMath.AdjustedDuration("01:00:00;00", "00:59:00;00"));
+        }
+
+        [Fact]
         public void SettingsSurviveARestart()
         {
             MainForm f = P.Form;
