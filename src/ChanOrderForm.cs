@@ -44,7 +44,7 @@ namespace Screener_Remote {
 
 		void ButtonPaint(object sender, System.Windows.Forms.PaintEventArgs e) {
 			Button b = (Button)sender;
-			Misc.DrawDefaultButton((Button)sender, e.Graphics, b.Text, Convert.ToInt32(b.Tag), b.Font);
+			Misc.DrawDefaultButton(b, e.Graphics, b.Text, Convert.ToInt32(b.Tag), b.Font);
 		}
 
 		void ButtonMouseEnter(object sender, System.EventArgs e) {

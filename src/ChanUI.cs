@@ -60,7 +60,7 @@ namespace Screener_Remote
         public NDIChannel ndiChannel;
         public string NdiChannelName = string.Empty;
         private Bitmap PreviewBmp = new Bitmap(224, 126, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-        private const double Div16Bit = (double)32767;
+        private const double Div16Bit = 32767;
         private short[] Chans = new short[16];
         private object LockImg = new object();
         private readonly object LockVidPrev = new object();
@@ -223,7 +223,7 @@ namespace Screener_Remote
                     try
                     {
                         Monitor.Enter(LockVidPrev, ref l);
-                        lock (LockImg) PreviewBmp = Misc.ResizeImageFast(VBmp[VIndex], (int)224, (int)126);
+                        lock (LockImg) PreviewBmp = Misc.ResizeImageFast(VBmp[VIndex], 224, 126);
                         using (Graphics g = Graphics.FromImage(PreviewBmp))
                         {
                             g.DrawRectangle(WhitePen, rect);
@@ -324,7 +324,7 @@ namespace Screener_Remote
         }
         private void RecStopPaint(object sender, PaintEventArgs e)
         {
-            string tmp = tmp = "RecMed";
+            string tmp = "RecMed";
             if (isRecording) tmp = "StopMed";
             System.Drawing.Image TImg = Misc.ImageFromRC(tmp);
             Rectangle TRect = new Rectangle(0, 0, RecStop.Width, RecStop.Height);
@@ -347,9 +347,9 @@ namespace Screener_Remote
             else
             {
                 ndiChannel.SendPrivateMsg("<Record></Record>");
-                Thread.Sleep((int)(1.0f * 300));
+                Thread.Sleep(300);
             }
-            Thread.Sleep((int)(1.0f * 200));
+            Thread.Sleep(200);
             this.Cursor = Cursors.Default;
             Misc.NoAutoClipRefresh = false;
         }

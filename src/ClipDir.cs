@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
-using System.Web.UI.WebControls.WebParts;
 using Microsoft.VisualBasic;
 
 namespace Screener_Remote
@@ -114,7 +113,7 @@ namespace Screener_Remote
 			Button btn = (Button)sender;
 			// Tag holds the button state: 0 normal, 1 hover, 2 pressed. A button never hovered has
 			// a null Tag, which converts to 0.
-			Misc.DrawDefaultButton((Button)sender,e.Graphics,btn.Text,Convert.ToInt32(btn.Tag),btn.Font);
+			Misc.DrawDefaultButton(btn,e.Graphics,btn.Text,Convert.ToInt32(btn.Tag),btn.Font);
 		}
 		private void ButtonMouseEnter(object sender, EventArgs e)
 		{
@@ -779,9 +778,7 @@ namespace Screener_Remote
 				return "";
 
 			JavaScriptSerializer s = new JavaScriptSerializer();
-			string temp = s.Serialize(tmp);
-			
-			return temp.ToString();
+			return s.Serialize(tmp);
 		}
 		public void AddClip(
 						string clipname, 

@@ -145,8 +145,7 @@ namespace Screener_Remote {
 
     void ToHideClick(object sender, EventArgs e) {
       string clifstr = "";
-      ListView.SelectedListViewItemCollection crs = null;
-      crs = CliplistLv.SelectedItems;
+      ListView.SelectedListViewItemCollection crs = CliplistLv.SelectedItems;
       if (crs.Count == 0) {
         return;
       }
@@ -196,8 +195,7 @@ namespace Screener_Remote {
     }
 
     void FromHideClick(object sender, EventArgs e) {
-      ListView.SelectedListViewItemCollection crs = null;
-      crs = HideListLv.SelectedItems;
+      ListView.SelectedListViewItemCollection crs = HideListLv.SelectedItems;
       if (crs.Count == 0) {
         return;
       }
@@ -278,8 +276,7 @@ namespace Screener_Remote {
     }
 
     void DeleteClipClick(object sender, EventArgs e) {
-      ListView.SelectedListViewItemCollection crs = null;
-      crs = HideListLv.SelectedItems;
+      ListView.SelectedListViewItemCollection crs = HideListLv.SelectedItems;
       if (crs.Count == 0) {
         return;
       }
@@ -366,8 +363,7 @@ namespace Screener_Remote {
 
     void HideListLvSelectedIndexChanged(object sender, EventArgs e) {
       DeleteClip.Visible = true;
-      ListView.SelectedListViewItemCollection crs;
-      crs = HideListLv.SelectedItems;
+      ListView.SelectedListViewItemCollection crs = HideListLv.SelectedItems;
       if (crs.Count == 0) {
         DeleteClip.Visible = false;
       }
@@ -394,12 +390,12 @@ namespace Screener_Remote {
     void ButtonPaint(object sender, PaintEventArgs e) {
       Button btn = (Button)sender;
       // Tag holds the drawing state passed to DrawDefaultButton: 0 normal, 1 hover, 2 pressed.
-      Misc.DrawDefaultButton((Button)sender, e.Graphics, btn.Text, Convert.ToInt32(btn.Tag), btn.Font);
+      Misc.DrawDefaultButton(btn, e.Graphics, btn.Text, Convert.ToInt32(btn.Tag), btn.Font);
     }
 
     void ButtonMouseEnter(object sender, EventArgs e) {
       Button btn = (Button)sender;
-      btn.Tag = 1; ;
+      btn.Tag = 1;
       btn.Invalidate();
     }
 

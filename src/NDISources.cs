@@ -98,7 +98,7 @@ namespace Screener_Remote
 
         public static void GetSources()
         {
-            var no_sources = (uint)0;
+            uint no_sources = 0;
             // The list is emptied first, so an uncreated finder or a zero count leaves it empty
             // instead of stale.
             SourceList.Clear();
@@ -118,7 +118,7 @@ namespace Screener_Remote
                 return;
 
             int sizeOfSource = Marshal.SizeOf(typeof(NDIlib.source_t));
-            for (var i = 0; i < (long)no_sources; i++)
+            for (var i = 0; i < no_sources; i++)
             {
                 // Entries are laid out back to back in native memory, so entry i starts i *
                 // sizeOfSource bytes after p_sources; with a 16-byte struct, entry 3 starts at

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using System.Web.Configuration;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
@@ -339,13 +338,12 @@ namespace Screener_Remote
             DialogResult result = openFileDialog1.ShowDialog();
             Cursor.Current = Cursors.Default;
             if (result != DialogResult.OK) return;
-            string @string = "";
-            @string = openFileDialog1.FileName;
+            string fileName = openFileDialog1.FileName;
             // An empty or one-character name is ignored.
-            if (@string.Length > 1)
+            if (fileName.Length > 1)
             {
-                WaterMark.Text = @string;
-                Misc.gWaterMarkFile = @string;
+                WaterMark.Text = fileName;
+                Misc.gWaterMarkFile = fileName;
             }
         }
 
@@ -468,10 +466,6 @@ namespace Screener_Remote
             LTCTest.StartInfo.UseShellExecute = false;
             LTCTest.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             LTCTest.Start();
-            var MyX = Left;
-            var MyW = Width / 2;
-            var MyY = Top;
-            var MyH = Height / 2;
 
             // Once its window is up, brings the test program to the top (HWND_TOP, no move or
             // size).

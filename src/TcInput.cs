@@ -297,7 +297,7 @@ namespace Screener_Remote
         private void ButtonPaint(object sender, PaintEventArgs e)
         {
             Button btn = (Button)sender;
-            Misc.DrawDefaultButton((Button)sender, e.Graphics, btn.Text, Convert.ToInt32(btn.Tag), btn.Font);
+            Misc.DrawDefaultButton(btn, e.Graphics, btn.Text, Convert.ToInt32(btn.Tag), btn.Font);
         }
 
         private void ButtonMouseEnter(object sender, EventArgs e)

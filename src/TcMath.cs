@@ -80,8 +80,7 @@ namespace Screener_Remote
          string M = Temp.Substring(2, 2);
          string S = Temp.Substring(4, 2);
          string f = Temp.Substring(6, 2);
-         string Out = H + ":" + M + ":" + S + FCodeSep + f;
-         return Out;
+         return H + ":" + M + ":" + S + FCodeSep + f;
       }
 
       /// <summary>
@@ -97,8 +96,7 @@ namespace Screener_Remote
          string M = Temp.Substring(2, 2);
          string S = Temp.Substring(4, 2);
          string f = Temp.Substring(6, 2);
-         string Out = H + ":" + M + ":" + S + sep + f;
-         return Out;
+         return H + ":" + M + ":" + S + sep + f;
       }
 
       #region Private: Clean Off Characters
@@ -353,8 +351,7 @@ namespace Screener_Remote
             framerate = framerate / 2;
             x = x / 2;
          }
-         int f = framerate;
-         switch (f)
+         switch (framerate)
          {
             case 29: //29.97
                FCodeSep = ";";
@@ -488,8 +485,7 @@ namespace Screener_Remote
       /// <returns>System.String.</returns>
       public static string Frames2Tc2398(int x)
       {
-         float f;
-         f = x;
+         float f = x;
          // 4143052.8 is 48 hours at 23.976 fps (48 * 86313.6); f wraps into two days, and the
          // hours taken from it wrap at 24 below.
          while (f >= 4143052.8f)
@@ -653,8 +649,7 @@ namespace Screener_Remote
          }
          // Only the separator is copied from OldTc. The frame digits of NewTc are not rescaled to
          // its rate.
-         string @out = NewTc.Substring(0, 8) + OldTc.Substring(8, 1) + NewTc.Substring(9, 2);
-         return @out;
+         return NewTc.Substring(0, 8) + OldTc.Substring(8, 1) + NewTc.Substring(9, 2);
       }
       #endregion
 
@@ -692,8 +687,7 @@ namespace Screener_Remote
       /// <returns>System.String.</returns>
       public static string Fps2Sep(int fps)
       {
-         int f = fps;
-         switch (f)
+         switch (fps)
          {
             case 29: //29.97
                return ";";
@@ -793,8 +787,7 @@ namespace Screener_Remote
       /// <returns>System.Int32.</returns>
       public static int Fps2Ms(int fps)
       {
-         int f = fps;
-         switch (f)
+         switch (fps)
          {
             case 30:
                // Values are whole milliseconds per frame, rounded; at 29.97 and 23.976 they are

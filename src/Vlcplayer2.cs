@@ -42,7 +42,6 @@ namespace Screener_Remote
         public static void GetClipInfo(string cname)
         {
             ClipName = cname;
-            string clipPath = Path.GetFileName(cname);
             GetClipXmlInfo(cname);
   
             return;
@@ -255,9 +254,8 @@ namespace Screener_Remote
             LibVlcProc.StartInfo.UseShellExecute = false;
             LibVlcProc.StartInfo.CreateNoWindow = true;
             LibVlcProc.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
-            bool r = false;
             Misc.UpdateActivity("launch " + LibVlcExe + " " + timer.ElapsedMilliseconds);
-            r = LibVlcProc.Start();
+            bool r = LibVlcProc.Start();
             Misc.UpdateActivity("launched " + LibVlcExe + " " + timer.ElapsedMilliseconds);
             if (r == false)
                 return;
@@ -432,9 +430,7 @@ namespace Screener_Remote
             }
                 
             
-            Byte[] data;
-            
-            data = Encoding.UTF8.GetBytes(cmd);
+            byte[] data = Encoding.UTF8.GetBytes(cmd);
             // Write failures are swallowed, so callers cannot tell that a command was lost.
             try
             {
