@@ -55,7 +55,9 @@ namespace Screener_Remote.Tests
 
         public void Dispose()
         {
-            try { Ui(() => Form.Close()); } catch { }
+            // Under Mono, Application.Run on this thread at times stays in its message loop after
+            // the main form is closed and disposed, and the test domain then never unloads.
+            try { Ui(() => { Form.Close(); if (Form.IsDisposed) Application.ExitThread(); }); } catch { }
             try { Recorder.Kill(); } catch { }
         }
 
