@@ -42,7 +42,7 @@ namespace Screener_Remote
 		public List<ClipUC> ClipUcs = new List<ClipUC>();
 		
 		private object LockGetAllClips = new object();
-		private int ll;
+		private int lastRefreshTick;
 		private object LockDelFolder = new object();
 		private int Item2Clr = 0;
 		private ToolTip ToolTip1;
@@ -196,12 +196,12 @@ namespace Screener_Remote
 			// The tag colour fills the whole row. A selected row is repainted with the blue
 			// gradient, and then its left 84 px, the thumbnail area, get the tag colour again.
 			e.Graphics.FillRectangle(clrbrush, e.Bounds);  // This will be overidden if selected
-			ListView.SelectedListViewItemCollection j = lv.SelectedItems;
+			ListView.SelectedListViewItemCollection selected = lv.SelectedItems;
 			selectedindex = e.ItemIndex;
 			
-			for(int i=0; i<j.Count ; i++)
+			for(int i=0; i<selected.Count ; i++)
 			{
-				iindex = j[i].Index;
+				iindex = selected[i].Index;
 				if(selectedindex == iindex)
 				{
 					Sel = true;
@@ -335,13 +335,13 @@ namespace Screener_Remote
 			e.Graphics.DrawString(label, ClipListFontSmall, clrbrush, pnt);
 			
 
-			Pen buh=new Pen(Color.White);
-			e.Graphics.DrawLine(buh,0,e.Bounds.Bottom,e.Bounds.Right,e.Bounds.Bottom);
-			buh.Dispose();
+			Pen linePen=new Pen(Color.White);
+			e.Graphics.DrawLine(linePen,0,e.Bounds.Bottom,e.Bounds.Right,e.Bounds.Bottom);
+			linePen.Dispose();
 			
-			buh = new Pen(Color.DimGray);
-			e.Graphics.DrawLine(buh,0,e.Bounds.Bottom - 1,e.Bounds.Right,e.Bounds.Bottom -1);
-			buh.Dispose();
+			linePen = new Pen(Color.DimGray);
+			e.Graphics.DrawLine(linePen,0,e.Bounds.Bottom - 1,e.Bounds.Right,e.Bounds.Bottom -1);
+			linePen.Dispose();
 			
 			e.DrawFocusRectangle();
 			clrbrush.Dispose();
@@ -618,7 +618,7 @@ namespace Screener_Remote
 				// Setting Path throws for a missing or unreachable directory. The catch turns that
 				// into false, and in that case nothing is added to FWatchers.
 				fwatch.Path = StoragePath;
-				fwatch.Filter = "*.mp4";
+				fwatch.Filter = "*" + Misc.ClipExt;
 				// Only file-name changes are reported, so creates, deletes and renames of matching
 				// files trigger a refresh.
 				fwatch.NotifyFilter = NotifyFilters.FileName;
@@ -642,11 +642,11 @@ namespace Screener_Remote
 				return false;
 			int now = Environment.TickCount;
 			// This allows at most one refresh request per 2000 ms across all watchers. For events
-			// at 1000, 2500 and 3100 ms, the first and third pass (gaps of 1000 and 2100 from ll)
-			// and the second is dropped (gap 1500).
-			if(Math.Abs(now - ll) < 2000)
+			// at 1000, 2500 and 3100 ms, the first and third pass (gaps of 1000 and 2100 from the
+			// last refresh) and the second is dropped (gap 1500).
+			if(Math.Abs(now - lastRefreshTick) < 2000)
 				return false;
-			ll = now;
+			lastRefreshTick = now;
 			return true;
 		}
 		private void ClipListOnChanged(object sender, FileSystemEventArgs e)
@@ -701,10 +701,10 @@ namespace Screener_Remote
 				StorageFolder=Folders[i];
 				if(CheckClipsPath(StoragePath))
 				{
-					Files j = new Files();
-					j.Init("Screener Remote",this);
-					j.GetFilesWork(StoragePath,StorageFolder,"*" + Misc.ClipExt);
-					j = null;
+					Files files = new Files();
+					files.Init(Misc.gProgramName,this);
+					files.GetFilesWork(StoragePath,StorageFolder,"*" + Misc.ClipExt);
+					files = null;
 				}
 			}
 			return;
@@ -719,12 +719,12 @@ namespace Screener_Remote
 				StoragePath=FWatchers[i].Path;
 				StorageFolder=Folders[i];
 				
-				Files j = new Files();
-				j.Init("Screener Remote",this);
+				Files files = new Files();
+				files.Init(Misc.gProgramName,this);
 				// Hidden clips are scanned in every watched folder, whatever the channel state,
 				// with a 100 ms pause after each folder.
-				j.GetFilesWork(StoragePath,StorageFolder,"*" + Misc.ClipExt + ".hidden");
-				j=null;
+				files.GetFilesWork(StoragePath,StorageFolder,"*" + Misc.ClipExt + ".hidden");
+				files=null;
 				Thread.Sleep(100);
 				Application.DoEvents();
 			}
@@ -791,19 +791,19 @@ namespace Screener_Remote
 						string StorageFolder,
 						bool hidden)
 		{
-			ClipType j = new ClipType();
-				j.ClipName=clipname;
-				j.FileCreationTime=WriteTime;
-				j.Duration=duration;
-				j.PiconFileName = picon;
-				j.StartTc=starttc;
-				j.Clr=clr;
-				j.ClipPath=path;
-				j.StorageFolder=StorageFolder;
+			ClipType clip = new ClipType();
+				clip.ClipName=clipname;
+				clip.FileCreationTime=WriteTime;
+				clip.Duration=duration;
+				clip.PiconFileName = picon;
+				clip.StartTc=starttc;
+				clip.Clr=clr;
+				clip.ClipPath=path;
+				clip.StorageFolder=StorageFolder;
 			if(!hidden)
-				Clips.Add(j);
+				Clips.Add(clip);
 			else
-				HiddenClips.Add(j);
+				HiddenClips.Add(clip);
 		}
 		
 		private static object lockClear = new object();

@@ -281,7 +281,7 @@ namespace Screener_Remote {
         return;
       }
       DialogResult dr = MessageBox.Show("Delete Selected Clip(s)?"
-                                          , "Screener Remote"
+                                          , Misc.gProgramName
                                           , MessageBoxButtons.YesNoCancel
                                           , MessageBoxIcon.Question);
       Application.DoEvents();

@@ -527,17 +527,17 @@ namespace Screener_Remote
                 // ChannelOrder maps display row to channel index; {2, 0, ...} puts ChanUIs[2] in
                 // row 0. It must hold each of 0 to 7 once, or a box is placed twice and another
                 // never added.
-                int cnt = ChannelOrder[i];
-                ChanUIs[cnt].Left = r.Left;
-                ChanUIs[cnt].Top = r.Top;
-                ChanUIs[cnt].Width = r.Width - 8;
+                int chan = ChannelOrder[i];
+                ChanUIs[chan].Left = r.Left;
+                ChanUIs[chan].Top = r.Top;
+                ChanUIs[chan].Width = r.Width - 8;
                 // The preview is right-aligned with a 7 px margin inside the box.
-                ChanUIs[cnt].Preview.Left = ChanUIs[cnt].Width - ChanUIs[cnt].Preview.Width - 7;
-                ChanUIs[cnt].Height = r.Height;
+                ChanUIs[chan].Preview.Left = ChanUIs[chan].Width - ChanUIs[chan].Preview.Width - 7;
+                ChanUIs[chan].Height = r.Height;
                 // myChan records the channel index, not the row it is shown in.
-                ChanUIs[cnt].myChan = cnt;
+                ChanUIs[chan].myChan = chan;
 
-                ScreenerDG.Controls.Add(ChanUIs[cnt]);
+                ScreenerDG.Controls.Add(ChanUIs[chan]);
             }
 
             r = ScreenerDG.GetCellDisplayRectangle(0, 7, false);
@@ -718,7 +718,7 @@ namespace Screener_Remote
 
         private void SettingsClick(object sender, EventArgs e)
         {
-            gSetup = new Setup("Screener Remote");
+            gSetup = new Setup(Misc.gProgramName);
             gSetup.ShowDialog(this);
             // Read before the dialog reference is dropped. A re-scan follows only when a channel
             // name changed.

@@ -56,7 +56,7 @@ namespace Screener_Remote
         // display numeric timecode, with trim sign if set
         private void DispTc()
         {
-            string DispTc;
+            string display;
 
             // Only the last 8 digits are kept, so typing shifts digits in from the right and drops
             // the oldest one, like a calculator display.
@@ -71,42 +71,42 @@ namespace Screener_Remote
             switch (i)
             {
                 case 1:
-                    DispTc = MyTc;
+                    display = MyTc;
                     break;
                 case 2:
-                    DispTc = MyTc;
+                    display = MyTc;
                     break;
                 case 3:
-                    DispTc = MyTc.Substring(0, 1) + sep + MyTc.Substring(1, 2);
+                    display = MyTc.Substring(0, 1) + sep + MyTc.Substring(1, 2);
                     break;
                 case 4:
-                    DispTc = MyTc.Substring(0, 2) + sep + MyTc.Substring(2, 2);
+                    display = MyTc.Substring(0, 2) + sep + MyTc.Substring(2, 2);
                     break;
                 case 5:
-                    DispTc = MyTc.Substring(0, 1) + ":" + MyTc.Substring(1, 2) + sep + MyTc.Substring(3, 2);
+                    display = MyTc.Substring(0, 1) + ":" + MyTc.Substring(1, 2) + sep + MyTc.Substring(3, 2);
                     break;
                 case 6:
-                    DispTc = MyTc.Substring(0, 2) + ":" + MyTc.Substring(2, 2) + sep + MyTc.Substring(4, 2);
+                    display = MyTc.Substring(0, 2) + ":" + MyTc.Substring(2, 2) + sep + MyTc.Substring(4, 2);
                     break;
                 case 7:
-                    DispTc = MyTc.Substring(0, 1) + ":" + MyTc.Substring(1, 2) + ":" + MyTc.Substring(3, 2) + sep + MyTc.Substring(5, 2);
+                    display = MyTc.Substring(0, 1) + ":" + MyTc.Substring(1, 2) + ":" + MyTc.Substring(3, 2) + sep + MyTc.Substring(5, 2);
                     break;
                 case 8:
-                    DispTc = MyTc.Substring(0, 2) + ":" + MyTc.Substring(2, 2) + ":" + MyTc.Substring(4, 2) + sep + MyTc.Substring(6, 2);
+                    display = MyTc.Substring(0, 2) + ":" + MyTc.Substring(2, 2) + ":" + MyTc.Substring(4, 2) + sep + MyTc.Substring(6, 2);
                     break;
                 default:
-                    DispTc = "";
+                    display = "";
                     break;
             }
             if (trimtype == 1)
             {
-                DispTc = "+" + DispTc;
+                display = "+" + display;
             }
             if (trimtype == 2)
             {
-                DispTc = "-" + DispTc;
+                display = "-" + display;
             }
-            TCDisplay.Text = DispTc;
+            TCDisplay.Text = display;
             TCDisplay.Focus();
         }
 

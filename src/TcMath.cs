@@ -400,47 +400,47 @@ namespace Screener_Remote
       {
          // These defaults are the drop-frame values, used for ";" and any separator not listed
          // below.
-         int mxfp = 107892; //frames per hour for 29.97 drop frame
-         int extensions = 1798; //frames per minute for 29.97 drop frame
-         int mxssec = 30; //frames per second
+         int framesPerHour = 107892; //frames per hour for 29.97 drop frame
+         int framesPerMin = 1798; //frames per minute for 29.97 drop frame
+         int framesPerSec = 30; //frames per second
          switch (sep)
          {
             case ":":
-               mxfp = 108000;
-               extensions = 1800;
-               mxssec = 30; //Frames/sec
+               framesPerHour = 108000;
+               framesPerMin = 1800;
+               framesPerSec = 30; //Frames/sec
                break;
             case ".":
-               mxfp = 90000;
-               extensions = 1500;
-               mxssec = 25; //Frames/sec
+               framesPerHour = 90000;
+               framesPerMin = 1500;
+               framesPerSec = 25; //Frames/sec
                break;
             case ",":
-               mxfp = 86400;
-               extensions = 1440;
-               mxssec = 24;
+               framesPerHour = 86400;
+               framesPerMin = 1440;
+               framesPerSec = 24;
                break;
             case "'":
-               mxfp = 86400;
-               extensions = 1440;
-               mxssec = 24;
+               framesPerHour = 86400;
+               framesPerMin = 1440;
+               framesPerSec = 24;
                break;
          }
          // -1 asks for the largest value: one frame short of 24 hours at this rate.
          if (x == -1)
          {
             //if it's set to -1 then set x to max value.
-            x = mxfp * 24;
+            x = framesPerHour * 24;
             x--;
          }
-         int hrs = x / mxfp;
+         int hrs = x / framesPerHour;
          // Hours wrap at 24, so frame counts past a day roll over. A negative x gives negative
          // hours that this loop never corrects.
          while (hrs > 23)
          {
             hrs -= 24;
          }
-         x %= mxfp;
+         x %= framesPerHour;
          int mins = 0;
          if (sep == ";")
          {
@@ -454,17 +454,17 @@ namespace Screener_Remote
             while (x > 1799)
             {
                mins++;
-               x -= extensions;
+               x -= framesPerMin;
             }
             mins += tenmins;
          }
          else
          {
-            mins = x / extensions;
-            x %= extensions;
+            mins = x / framesPerMin;
+            x %= framesPerMin;
          }
-         int secs = x / mxssec;
-         int frames = x % mxssec;
+         int secs = x / framesPerSec;
+         int frames = x % framesPerSec;
 
 
          // Each field is written as two digits; a larger value (e.g. negative) widens the string,
