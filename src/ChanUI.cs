@@ -249,17 +249,13 @@ namespace Screener_Remote
         }
         private void ChanUIPaint(object sender, PaintEventArgs e)
         {
-            Point p1 = new Point(0, 0);
-            Point p2 = new Point(0, Height);
             c1 = Color.FromArgb(30, 30, 30);
             c2 = Color.FromArgb(60, 60, 60);
             // SetClr can override the default gradient colors. They are reset on every paint
             // because it changes them by reference.
             Misc.SetClr(myChan, 2, ref c1, ref c2, Active, false);
-            Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(p1, p2, c1, c2);
             Rectangle gr = new Rectangle(0, 0, Width, Height);
-            b.Dispose();
-            b = new System.Drawing.Drawing2D.LinearGradientBrush(gr, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+            Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(gr, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(b, gr);
             if (Active)
             {

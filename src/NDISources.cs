@@ -36,7 +36,6 @@ namespace Screener_Remote
             if (_findInstancePtr != IntPtr.Zero)
                 NDIlib.find_destroy(_findInstancePtr);
 
-            _findInstancePtr = IntPtr.Zero;
             _findInstancePtr = NDIlib.find_create_v2(ref find_create_desc);
 
             // Free the strings we allocated

@@ -212,9 +212,8 @@ namespace Screener_Remote
             Stopwatch timer = new Stopwatch();
             timer.Start();
             int modbits = 0;
-            string dllname = "";
             string LibVlcLoader = "";
-            dllname = @"C:\Program Files (x86)\VideoLAN\VLC\libvlc.dll";
+            string dllname = @"C:\Program Files (x86)\VideoLAN\VLC\libvlc.dll";
 
             // The 32-bit VLC install is preferred; the 64-bit path is checked only when it is
             // absent, and the loader must match the bitness of libvlc found.
@@ -354,10 +353,9 @@ namespace Screener_Remote
                     continue;
                 }
                 
-                int intBytes = 1;
                 byte[] VdBytes = new byte[255];
                 
-                intBytes = LibVlcStream.Read(VdBytes, 0, VdBytes.Length);
+                int intBytes = LibVlcStream.Read(VdBytes, 0, VdBytes.Length);
                 if (intBytes == 0)
                 {
                     Thread.Sleep(15);
